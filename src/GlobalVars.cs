@@ -1,0 +1,82 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class GlobalVars : MonoBehaviour {
+	
+	public PlayerClass _playerD;
+	public float TicCount = 0;
+	public List<Transform> _doorInstances;
+	public float LastTime = 0.0f;
+	
+	// Use this for initialization
+	void Start () {
+		_playerD = new PlayerClass();
+		
+		GameObject[] _tmpArray = GameObject.FindGameObjectsWithTag("Door");
+		foreach(GameObject D in _tmpArray) {
+			_doorInstances.Add(D.transform);
+			// This sends a door's name as the second argument, while Doors listens with a single
+			// int, so the parameter signatures differ.
+			Messenger<int, string>.Broadcast("SetInstance", _doorInstances.Count, D.transform.name);
+		}
+		
+		OnEnable();
+	}
+	
+	void OnEnable() {
+		 Messenger<float>.AddListener("SendNewHintTime", GetHintTime);
+	}
+	
+	void OnDisable () {
+		Messenger<float>.RemoveListener("SendNewHintTime", GetHintTime);
+	}
+	
+	void GetHintTime(float Tiemmmm) {
+		LastTime = Tiemmmm;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		HandleFearData();
+	}
+	
+	void LateUpdate() {
+		// Clears the hint tooltip 5 seconds after the last hint time received.
+		if(Time.time >= LastTime+5.0f)
+			Messenger<string, int>.Broadcast("Show Tooltip", string.Empty, 2);
+	}
+	
+	void HandleFearData() {
+		TicCount += Time.deltaTime;
+		
+		// Fear decays in steps every 2 seconds, and only after 5 seconds without new fear.
+		if(TicCount >= 2.0f) {
+			float _tmpTime = _playerD.FearSecCount;
+			
+			if(Time.time - _tmpTime >= 5.0f) {
+				// FearSecs over MaxFear is a fraction, so comparing it with 10 and 25 means the
+				// first branch runs whenever it is below 10 times MaxFear.
+				float _percentFilled = _playerD.FearSecs/_playerD.MaxFear;
+				
+				if(_percentFilled < 10){
+					_playerD.FearLevel -= 2.0f;
+				}
+				else if(_percentFilled < 25) {
+					_playerD.FearLevel --;
+				}
+								
+				if(_playerD.FearSecs > 0) {
+					_playerD.FearSecs--;
+				}
+			}
+			TicCount = 0;
+		}
+		
+		// Clamping runs every frame, keeping FearLevel within 0 to MaxFear after any addition.
+		if(_playerD.FearLevel >= _playerD.MaxFear)
+			_playerD.FearLevel = _playerD.MaxFear;
+
+		if(_playerD.FearLevel < 0)
+			_playerD.FearLevel = 0;
+	}
+}

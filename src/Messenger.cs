@@ -1,0 +1,18 @@
+using UnityEngine; 
+
+/// <summary>
+/// Shared signatures for zero to three arguments.
+/// </summary>
+public delegate void Callback();
+public delegate void Callback<T>(T arg1); 
+public delegate void Callback<T, U>(T arg1, U arg2); 
+public delegate void Callback<T, U, V>(T arg1, U arg2, V arg3); 
+
+/// <summary>
+/// Whether a broadcast must find at least one listener.
+/// </summary>
+public enum MessengerMode
+{ 
+	DONT_REQUIRE_LISTENER, 
+	REQUIRE_LISTENER,
+}
