@@ -15,9 +15,7 @@ public class GlobalVars : MonoBehaviour {
 		GameObject[] _tmpArray = GameObject.FindGameObjectsWithTag("Door");
 		foreach(GameObject D in _tmpArray) {
 			_doorInstances.Add(D.transform);
-			// This sends a door's name as the second argument, while Doors listens with a single
-			// int, so the parameter signatures differ.
-			Messenger<int, string>.Broadcast("SetInstance", _doorInstances.Count, D.transform.name);
+			D.SendMessage("SetInstanceID", _doorInstances.Count);
 		}
 		
 		OnEnable();
