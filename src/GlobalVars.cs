@@ -52,9 +52,8 @@ public class GlobalVars : MonoBehaviour {
 			float _tmpTime = _playerD.FearSecCount;
 			
 			if(Time.time - _tmpTime >= 5.0f) {
-				// FearSecs over MaxFear is a fraction, so comparing it with 10 and 25 means the
-				// first branch runs whenever it is below 10 times MaxFear.
-				float _percentFilled = _playerD.FearSecs/_playerD.MaxFear;
+				// FearSecs as a per cent of MaxFear.
+				float _percentFilled = _playerD.FearSecs/_playerD.MaxFear*100;
 				
 				if(_percentFilled < 10){
 					_playerD.FearLevel -= 2.0f;
