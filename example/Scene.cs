@@ -19,6 +19,10 @@ public static class Scene {
 		Item("Chair", 6, 40);
 		Item("chair_trigger_zone", 13, 44);
 		Colliders(44, "chair_top", "chair_ramp1", "chair_ramp2");
+		for(int i = 0; i < 6; i++)
+			Item("Collectable", 11, 50);
+		Item("Battery", 10, 55);
+		Item("Battery", 10, 55);
 		// The pieces that placing the stool and the chair copy, hidden away from the walk.
 		Item("Stool", 7, -100).renderer.enabled = false;
 		Item("stool", 6, -200).renderer.enabled = false;

@@ -75,9 +75,9 @@ public class InteractObject : MonoBehaviour {
 	}
 
 	private void GetItemDesc(string itemDesc) {
-		// SendDesc reaches every listener, so only an object that has not yet taken a name adopts
-		// it.
-		if(!GainedName && toolTipText!=itemDesc) {
+		// SendDesc reaches every listener, so only the highlighted object that has not yet taken a
+		// name adopts it.
+		if(!GainedName && toolTipText!=itemDesc && transform.renderer.material.GetColor("_Color") == Color.yellow) {
 			toolTipText = itemDesc;
 			Messenger<string, int>.Broadcast("Show Tooltip", toolTipText, 1);
 			GainedName = true;
