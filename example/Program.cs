@@ -51,11 +51,12 @@ public static class Program {
 	private static void Step(string what, float x, string target) {
 		Console.WriteLine("-- " + what);
 		Scene.Walk(x);
-		Messenger<bool>.Broadcast("InDoorRange", GameObject.Find(target).tag == "Door");
-		if(GameObject.Find(target).tag != "Door") {
-			GameObject.Find(target).SendMessage("OnMouseOver");
+		GameObject aim = GameObject.Find(target);
+		Messenger<bool>.Broadcast("InDoorRange", aim.tag == "Door");
+		if(aim.tag != "Door") {
+			aim.SendMessage("OnMouseOver");
 			Engine.Frame();
-			GameObject.Find(target).SendMessage("OnMouseExit");
+			aim.SendMessage("OnMouseExit");
 		}
 		Engine.Frame();
 		Engine.Press(KeyCode.E);

@@ -5,8 +5,9 @@ using UnityEngine;
 public static class Scene {
 	public static void Build() {
 		Make("Player", "Player", 0, 0).AddComponent<Animation>();
-		Make("GameManager", "Untagged", 0, 0).AddComponent<ItemData>();
-		GameObject.Find("GameManager").AddComponent<GlobalVars>();
+		GameObject manager = Make("GameManager", "Untagged", 0, 0);
+		manager.AddComponent<ItemData>();
+		manager.AddComponent<GlobalVars>();
 		Door("Door", 10, 0);
 		Doors locked = Door("LockedDoor", 20, 1);
 		locked.DoorOpenSoundID = 6;
