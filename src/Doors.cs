@@ -25,9 +25,6 @@ public class Doors : MonoBehaviour {
 	void Start () {
 		_player = GameObject.Find("Player").transform;
 		_PlayerKey = (ItemData)FindObjectOfType(typeof(ItemData));
-		// Listeners are added here and again by Unity's own OnEnable, so each handler can be
-		// registered twice.
-		OnEnable();
 	}
 	
 	void OnEnable() {

@@ -17,8 +17,6 @@ public class GlobalVars : MonoBehaviour {
 			_doorInstances.Add(D.transform);
 			D.SendMessage("SetInstanceID", _doorInstances.Count);
 		}
-		
-		OnEnable();
 	}
 	
 	void OnEnable() {

@@ -338,6 +338,7 @@ public class ItemData : MonoBehaviour {
 					_invData[i].Count = 0;
 					_invData[i].ID = 0;
 				}
+				return;
 			}
 		}
 	}

@@ -41,6 +41,9 @@ public class DoorsTests : SceneTest {
 		Messenger<bool>.Broadcast("ChangeDoor", false);
 		Engine.Run(3);
 		Assert.InRange(door.transform.localEulerAngles.y, 0f, 5f);
+		door.enabled = false;
+		Messenger<bool>.Broadcast("ChangeDoor", true);
+		Assert.False(door.Moveing);
 	}
 
 	[Fact]
