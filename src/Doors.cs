@@ -16,7 +16,7 @@ public class Doors : MonoBehaviour {
 	public int DoorType;
 	private Transform _player;
 	public int DoorOpenSoundID = 5;
-	private bool PlayinDatHoe = false;
+	private bool PlayingOpenSound = false;
 	public int InstanceNum = 0;
 	public AudioClip LockedDoorSnd;
 	public bool PlayTheDoorLockSoundMoustacheEffectForTheLockedDoorInQuestion =false;
@@ -24,7 +24,7 @@ public class Doors : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		_player = GameObject.Find("Player").transform;
-		_PlayerKey = (ItemData)FindObjectOfType(typeof(ItemData));
+		_playerInventory = (ItemData)FindObjectOfType(typeof(ItemData));
 	}
 	
 	void OnEnable() {
@@ -41,10 +41,10 @@ public class Doors : MonoBehaviour {
 		Messenger<bool>.RemoveListener("ChangeDoor", ChangeTheDoor);
 	}
 	
-	void ChangeTheDoor(bool NewShiz) {
+	void ChangeTheDoor(bool ShouldOpen) {
 		// The flag is inverted because LateUpdate swings toward MaxRot when Open is false; passing
-		// true therefore starts a close.
-		Open = !NewShiz;
+		// true therefore opens the door.
+		Open = !ShouldOpen;
 		Moveing = true;
 	}
 	
@@ -52,21 +52,21 @@ public class Doors : MonoBehaviour {
 		InstanceNum = NewID;
 	}
 		
-	public void GotTheLength(float Tiemz, int DatDamnDoorID) {
+	public void GotTheLength(float TrackLength, int DoorID) {
 		// Every door hears this broadcast, so only the one whose InstanceNum matches plays the
 		// sound.
-		if(DatDamnDoorID == InstanceNum) {
-			StartCoroutine(PlayDatShiz(Tiemz));
+		if(DoorID == InstanceNum) {
+			StartCoroutine(PlayOpenSound(TrackLength));
 		}
 	}
 	
-	IEnumerator PlayDatShiz(float TimeFoo) {
+	IEnumerator PlayOpenSound(float TrackLength) {
 		// The flag stops overlapping plays of the open sound until the track length has elapsed.
-		if(!PlayinDatHoe) {
-			PlayinDatHoe = true;
+		if(!PlayingOpenSound) {
+			PlayingOpenSound = true;
 			Messenger<int, bool>.Broadcast("PlayPlayerSound", DoorOpenSoundID, true);
-			yield return new WaitForSeconds(TimeFoo);
-			PlayinDatHoe = false;
+			yield return new WaitForSeconds(TrackLength);
+			PlayingOpenSound = false;
 		}
 	}
 	
@@ -123,14 +123,14 @@ public class Doors : MonoBehaviour {
 	}
 	
 	private bool HasKey() {		
-		for(int i=0; i < _PlayerKey._invData.Count; i++){
-			if(_PlayerKey._invData[i].ID == KeyReq)
+		for(int i=0; i < _playerInventory._invData.Count; i++){
+			if(_playerInventory._invData[i].ID == KeyReq)
 				return true;
 		}
 		return false;
 	}
 
-	private ItemData _PlayerKey;
+	private ItemData _playerInventory;
 	private void InDoorRange(bool InRangeDoor) {
 		InRange = InRangeDoor;	
 		if(InRangeDoor)			
