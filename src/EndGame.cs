@@ -3,7 +3,7 @@ using UnityEngine;
 public class EndGame : MonoBehaviour {
 	
 	public string _endAnimation;
-	private Transform _playerDude;
+	private Transform _player;
 	public int _endAudioTrack;
 	
 	public int KeyReqIdThang;
@@ -12,7 +12,7 @@ public class EndGame : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		_playerDude = GameObject.FindGameObjectWithTag ("Player").transform;
+		_player = GameObject.FindGameObjectWithTag ("Player").transform;
 		_playerInventory = (ItemData)FindObjectOfType(typeof(ItemData));
 	}
 	
@@ -25,7 +25,7 @@ public class EndGame : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter() {
 		if(HasKeyReq()){
-			_playerDude.animation.Play(_endAnimation);
+			_player.animation.Play(_endAnimation);
 			Messenger<int, bool>.Broadcast("PlayPlayerSound", _endAudioTrack, true);
 		}
 	}

@@ -11,7 +11,7 @@ public class FearObject : MonoBehaviour {
 	private Transform _playerChar;
 	private float TicCount = 0;
 	public AudioClip FearSound;
-	private bool NiggneedstoCountToTwee = false;
+	private bool FearActive = false;
 	
 	private GlobalVars _playerData;
 	
@@ -36,7 +36,7 @@ public class FearObject : MonoBehaviour {
 	}
 	
 	void LateUpdate () {
-		if(NiggneedstoCountToTwee) {
+		if(FearActive) {
 			// FearCount rises by one every frame while active, so it equals 1 only on the first
 			// frame after a reset.
 			if(TicCount >= Cooldown){
@@ -47,10 +47,10 @@ public class FearObject : MonoBehaviour {
 				FearCount++;
 			}
 			
-			if(CloseNuff()) {
+			if(IsDistance()) {
 				// The modifier grows with distance: at 3 of 15 units the initial fear is scaled by
 				// 0.2, at 15 units by 1.
-				float _distModifier = DistAnce()/MaxDistance;
+				float _distModifier = GetDistance()/MaxDistance;
 				
 				if(FearCount == 1) {
 					_playerData._playerD.FearLevel += InitialFear*_distModifier;
@@ -76,19 +76,19 @@ public class FearObject : MonoBehaviour {
 	}
 
 	void ActivateFear(bool pointless) {
-		if(!NiggneedstoCountToTwee) {
-			NiggneedstoCountToTwee = true;
+		if(!FearActive) {
+			FearActive = true;
 		}
 	}
 
 	void RemoveFear() {
 		// Leaving the object stops counting but doubles this frame's tick toward the cooldown.
 		TicCount += Time.deltaTime*2;
-		NiggneedstoCountToTwee = false;
+		FearActive = false;
 	}
 	
 	void OnMouseEnter() {
-		if(DistAnce() <= MaxDistance)
+		if(GetDistance() <= MaxDistance)
 			ActivateFear(false);
 	}
 	
@@ -96,12 +96,12 @@ public class FearObject : MonoBehaviour {
 		RemoveFear();
 	}
 	
-	private float DistAnce() {
+	private float GetDistance() {
 		return Vector3.Distance(transform.position, _playerChar.position);
 	}
 	
-	private bool CloseNuff() {
-		if(DistAnce() <= MaxDistance)
+	private bool IsDistance() {
+		if(GetDistance() <= MaxDistance)
 			return true;
 		return false;
 	}
