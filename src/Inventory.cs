@@ -15,10 +15,10 @@ public class Inventory {
 		_decay = 100;
 	}
 	
-	public Inventory(int i_d, int co_unt, int de_cay) {
-		_itemID = i_d;
-		_count = co_unt;
-		_decay = de_cay;
+	public Inventory(int id, int count, int decay) {
+		_itemID = id;
+		_count = count;
+		_decay = decay;
 	}
 	
 	public int Count {get{return _count;}set{_count = value;}}

@@ -36,18 +36,18 @@ public class Items {
 	/// <summary>
 	/// Arguments map to fields in the order they are written, prefab before the take flag.
 	/// </summary>
-	public Items(string na_me, string de_sc, int ty_pe, bool st_ack, int da_ta1, int da_ta2, string da_ta3, string pre_fab, bool ca_n, int ic_on, int sou_nd) {
-		_name = na_me;
-		_desc = de_sc;
-		_type = ty_pe;
-		_stack = st_ack;
-		_data1 = da_ta1;
-		_data2 = da_ta2;
-		_data3 = da_ta3;
-		_prefabName = pre_fab;
-		_canTake = ca_n;
-		_iconName = ic_on;
-		_soundFile = sou_nd;
+	public Items(string name, string desc, int type, bool stack, int data1, int data2, string data3, string prefab, bool canTake, int icon, int sound) {
+		_name = name;
+		_desc = desc;
+		_type = type;
+		_stack = stack;
+		_data1 = data1;
+		_data2 = data2;
+		_data3 = data3;
+		_prefabName = prefab;
+		_canTake = canTake;
+		_iconName = icon;
+		_soundFile = sound;
 	}
 		
 	/// <summary>
