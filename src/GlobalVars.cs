@@ -12,8 +12,7 @@ public class GlobalVars : MonoBehaviour {
 	void Start () {
 		_playerD = new PlayerClass();
 		
-		GameObject[] _tmpArray = GameObject.FindGameObjectsWithTag("Door");
-		foreach(GameObject D in _tmpArray) {
+		foreach(GameObject D in GameObject.FindGameObjectsWithTag("Door")) {
 			_doorInstances.Add(D.transform);
 			D.SendMessage("SetInstanceID", _doorInstances.Count);
 		}
@@ -27,8 +26,8 @@ public class GlobalVars : MonoBehaviour {
 		Messenger<float>.RemoveListener("SendNewHintTime", GetHintTime);
 	}
 	
-	void GetHintTime(float Tiemmmm) {
-		LastTime = Tiemmmm;
+	void GetHintTime(float HintTime) {
+		LastTime = HintTime;
 	}
 	
 	// Update is called once per frame
@@ -47,9 +46,7 @@ public class GlobalVars : MonoBehaviour {
 		
 		// Fear decays in steps every 2 seconds, and only after 5 seconds without new fear.
 		if(TicCount >= 2.0f) {
-			float _tmpTime = _playerD.FearSecCount;
-			
-			if(Time.time - _tmpTime >= 5.0f) {
+			if(Time.time - _playerD.FearSecCount >= 5.0f) {
 				// FearSecs as a per cent of MaxFear.
 				float _percentFilled = _playerD.FearSecs/_playerD.MaxFear*100;
 				

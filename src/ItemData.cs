@@ -14,8 +14,7 @@ public class ItemData : MonoBehaviour {
 		_invData = new List<Inventory>();
 		_instances = new List<Transform>();
 		
-		GameObject[] _tmpArray = GameObject.FindGameObjectsWithTag("Object");
-		foreach(GameObject T in _tmpArray) {
+		foreach(GameObject T in GameObject.FindGameObjectsWithTag("Object")) {
 			_instances.Add(T.transform);
 			// Each tagged object gets its 1-based position, which AddToSlot and AddToInv subtract
 			// 1 from to find it again.
@@ -188,11 +187,10 @@ public class ItemData : MonoBehaviour {
 		_itemData[13].Data3 = string.Empty;
 		_itemData[13].Type = 5;
 		
-		// Called by name from Start, since Unity's own callback is OnEnable with a capital O.
-		onEnable();
+		AddListeners();
 	}
 	
-	private void onEnable() {
+	private void AddListeners() {
 		Messenger<int>.AddListener("AskDesc", GetDesc);
 		Messenger<int, int>.AddListener("AddItemInv", AddItemInv);
 		Messenger<int>.AddListener("RemoveItemInv", RemoveItemInv);
