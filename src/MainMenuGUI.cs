@@ -21,7 +21,7 @@ public class MainMenuGUI : MonoBehaviour {
 		// negative moves it up.
 		GUI.DrawTexture(new Rect(0,backgroundOffset,windowWidth,windowHeight),mainMenuBackground,ScaleMode.ScaleToFit);
 		// Left edge sits buttonWidth left of centre, shifted right by xOffset; with defaults the
-		// button spans centre-60 to centre.
+		// button spans centre-60 to centre+60.
 		if(GUI.Button(new Rect(xOffset+(windowWidth/2)-buttonWidth,(windowHeight/2),buttonWidth,buttonHeight)," Start",styleFont)){
 			Application.LoadLevel(3);
 		}
